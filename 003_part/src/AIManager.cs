@@ -232,6 +232,7 @@ public class AIManager : MonoBehaviour {
 	
 	public void PlayBirdSound()
 	{
+		audio.Play();
 	}
 	
 	// Load cracked Egg

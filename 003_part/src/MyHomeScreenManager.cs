@@ -106,11 +106,11 @@ public class MyHomeScreenManager : GUIItemsManager
 
 		if (item.name == "MenuItem2") 
 		{
-			_screenManager.LoadScreen ("GUI_PauseScreen");
+			_screenManager.LoadScreen ("PauseScreen");
 		}
 		else if(item.name == "MenuItem1" )
 		{
-			_screenManager.LoadScreen("GUI_HomeScreen");
+			_screenManager.LoadScreen("MyMainPage");
 		}
 		else if (item.name=="PlayButton")
 		{

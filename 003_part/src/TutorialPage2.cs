@@ -36,10 +36,10 @@ public class TutorialPage2 : GUIItemsManager
 		if( item.name == "StartGame")
 		{
 			
-			// StartGame branches on the state that led here. INITIALISING starts a new game with
+			// StartGame branches on the state that led here. NOT_STARTED starts a new game with
 			// music. GAMEOVER and RESTART restart the game. PAUSED resumes through the countdown.
 			// Every branch sets help to 1, so later starts skip the tutorial.
-			if(StatusOfGame.instance._currentState == StatusOfGame._gameStates.INITIALISING)
+			if(StatusOfGame.instance._currentState == StatusOfGame._gameStates.NOT_STARTED)
 
 			{
 					StatusOfGame.instance.InitializeGame();
