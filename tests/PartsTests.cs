@@ -34,7 +34,8 @@ public class PartsTests : GameTest
 		Input.mousePosition = new Vector3(0, 160, 0);
 		Engine.Step();
 		Assert.Equal(0.25f, GameObject.Find("LifeBar").renderer.material.GetFloat("_Cutoff"), 3);
-		Assert.Contains("label \"Hello\"", Engine.Describe());
+		Vector3 label = Camera.main.WorldToScreenPoint(GameObject.Find("Label").transform.position);
+		Assert.Contains(string.Format("label \"Hello\" at {0:0},{1:0}", label.x, Screen.height - label.y), Engine.Describe());
 
 		Tap("PlayButton");
 		GUITexture hint = GameObject.Find("SwipeHint").guiTexture;

@@ -82,6 +82,32 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
+	public void TutorialRestartsAfterARestartOrAGameOver()
+	{
+		Start();
+		Play();
+		Score.AddScore(100, 0);
+		Tap("PauseButton(Clone)/PauseButton");
+		Tap("HelpOff");
+		Tap("RestartButton");
+		Assert.Equal(StatusOfGame._gameStates.RESTART, Game._currentState);
+		Tap("NextPage");
+		Tap("StartGame");
+		Assert.Equal(StatusOfGame._gameStates.RUNNING, Game._currentState);
+		Assert.Equal(0, Score._currentScore);
+		Score.AddScore(100, 0);
+		Game.OnGameOver();
+		Player.Wait(0.5f);
+		Tap("HelpOff");
+		Tap("PlayAgain");
+		Tap("NextPage");
+		Tap("StartGame");
+		Assert.Equal(StatusOfGame._gameStates.RUNNING, Game._currentState);
+		Assert.Equal(0, Score._currentScore);
+		Assert.True(Shown("PauseButton(Clone)"));
+	}
+
+	[Fact]
 	public void PauseFreezesTheBirdsAndShowsAds()
 	{
 		PlayerPrefs.SetInt("SuperFlick", 1);

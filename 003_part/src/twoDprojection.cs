@@ -16,10 +16,9 @@ public class twoDprojection : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector3 position=Camera.main.WorldToScreenPoint(transform.position);
-		// Screen y runs from the bottom but GUI y from the top, so the label is mirrored
-		// vertically.
+		// Screen y runs from the bottom but GUI y from the top, so the height is flipped.
 		pos.x=position.x;
-		pos.y=position.y;
+		pos.y=Screen.height-position.y;
 	}
 	
 	void OnGUI()
