@@ -235,6 +235,7 @@ public class ScreenTests : GameTest
 		Game._screenManager.LoadScreen("CreditsScreen");
 		Player.Wait(0.5f);
 		Tap("Back");
-		Assert.True(Shown("CreditsScreen(Clone)"));
+		Assert.True(Shown("MyMainPage(Clone)"));
+		Assert.False(Shown("CreditsScreen(Clone)"));
 	}
 }

@@ -26,7 +26,7 @@ public class MyCreditsScreen : GUIItemsManager
 		
 		 if( item.name == "Back")
 		{
-			
+			_screenManager.LoadScreen("MyMainPage");
 		}
 	}
 	
