@@ -39,7 +39,7 @@ public class BirdTests : GameTest
 		Assert.True(Shown("EggLiquid(Clone)"));
 		Assert.Contains("sound: EggCrack", Output);
 		GameObject dead = GameObject.Find("DeadBird(Clone)");
-		Assert.NotNull(dead);
+		Assert.True(Vector3.Distance(dead.transform.position, egg.transform.position) < 10);
 		Player.Wait(1.1f);
 		Assert.True(dead == null);
 		Assert.True(bird.rigidbody.isKinematic);
@@ -68,6 +68,16 @@ public class BirdTests : GameTest
 		Play();
 		GameObject bird = Launch("Red1");
 		WaitUntil(() => bird.transform.position.z < 100, 2);
+		// A swipe let go while still on the bird flicks nothing, nor does the next tap.
+		Vector3 p = Camera.main.WorldToScreenPoint(bird.transform.position);
+		Input.mousePosition = p - new Vector3(30, 0, 0);
+		Input.SetMouseButton(true);
+		Engine.Step();
+		Input.mousePosition = p;
+		Input.SetMouseButton(false);
+		Engine.Step();
+		Player.Tap(p.x + 100, p.y);
+		Assert.Equal(0, Score._currentScore);
 		Swipe(bird);
 		Assert.Equal(100, Score._currentScore);
 		Assert.True(Shown("Score100(Clone)"));
@@ -87,9 +97,10 @@ public class BirdTests : GameTest
 	{
 		Start();
 		Play();
-		GameObject flicked = Launch("Red1"), hit = Launch("Red2");
+		GameObject flicked = Launch("Red1");
 		WaitUntil(() => flicked.transform.position.z < 100, 2);
 		Swipe(flicked);
+		GameObject hit = Launch("Red2");
 		hit.transform.position = flicked.transform.position + flicked.rigidbody.velocity * Time.deltaTime;
 		Engine.Step();
 		Assert.Equal(2, Score._scoreMultiplier);

@@ -4,10 +4,11 @@ using System.Runtime.InteropServices;
 public class GamePlugin
 {
 	
+	static AndroidJavaClass _javaClass;
 	/// <summary>
-	/// This initializer runs on first use of GamePlugin, whatever the platform.
+	/// Made on its first use, which comes on Android alone, since off Android no Java class can be made.
 	/// </summary>
-	public static AndroidJavaClass javaClass = new AndroidJavaClass("com.galrirel.unityandroid.JarClass");
+	public static AndroidJavaClass javaClass { get { return _javaClass ?? (_javaClass = new AndroidJavaClass("com.galrirel.unityandroid.JarClass")); } }
 
 	/// <summary>
 	/// "__Internal" binds to functions linked into the iOS app itself, so each call sits behind an

@@ -131,7 +131,7 @@ public class AIManager : MonoBehaviour {
 				{
 					StatusOfGame.instance.OnGameOver();
 				}
-				_mgo=(GameObject)Instantiate(_diedAI,myTransform.position,Quaternion.identity);
+				_mgo=(GameObject)Instantiate(_diedAI,other.collider.transform.position,Quaternion.identity);
 				_mgoVelocity=rigidbody.velocity;
 				_mgo.rigidbody.velocity=new Vector3(1,0,1)*100;
 			}

@@ -98,7 +98,7 @@ public class FlickController : MonoBehaviour {
 						}
 					}
 				}
-				else if(Input.GetMouseButtonUp(0))
+				if(Input.GetMouseButtonUp(0))
 				{
 					ResetValues();
 				}

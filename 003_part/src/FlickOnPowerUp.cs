@@ -39,15 +39,15 @@ public class FlickOnPowerUp : MonoBehaviour {
 			{ 
 				_mCurrentTouchPosition=Input.mousePosition;
 				ray  = Camera.main.ScreenPointToRay (_mCurrentTouchPosition);
-				// The result is not checked, so hit keeps its last value when the ray misses.
-				Physics.Raycast(ray.origin,ray.direction,out hit,Mathf.Infinity);
-				if(_mIsAITouch==false && hit.collider.tag=="AI")
+				// A ray that misses leaves hit empty, so the touch is judged only when it hits.
+				bool _mIsHit=Physics.Raycast(ray.origin,ray.direction,out hit,Mathf.Infinity);
+				if(_mIsHit && _mIsAITouch==false && hit.collider.tag=="AI")
 				{
 					_mIsAITouch=true;
 					_mStartTouchPosition=_mCurrentTouchPosition;
 					_mHittedAI=hit.collider.gameObject;
 				}
-				if(_mIsAITouch==true && hit.collider.tag!="AI")
+				if(_mIsHit && _mIsAITouch==true && hit.collider.tag!="AI")
 				{ 
 					if((_mCurrentTouchPosition-_mStartTouchPosition).sqrMagnitude>=(swipeDistance*swipeDistance))
 					{

@@ -77,7 +77,7 @@ public class PowerUpCollectControls : MonoBehaviour {
 				{//Detect collision
 					
 					// Collection needs the ray to hit something else; with nothing behind the
-					// power-up the raycast fails and the flick stays active.
+					// power-up the raycast fails and the flick stays active until release.
 					if(hit.collider.name!=_nameToCheck)
 					{//We have passed through the PowerUp
 
@@ -94,8 +94,8 @@ public class PowerUpCollectControls : MonoBehaviour {
 				}//End of Raycast
 
 			}//End of Distance
-			else if(Input.GetMouseButtonUp(0))
-			{//Otherwise if the touch aborts
+			if(Input.GetMouseButtonUp(0))
+			{//If the touch ends
 
 				ResetValues();
 
