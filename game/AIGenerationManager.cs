@@ -10,7 +10,7 @@ public class AIGenerationManager : MonoBehaviour {
 	private float _delay;
 	public float _angle=5;
 	public float _throwSpeed;
-	private float _mFlastThroughtTime;
+	private float _mfLastThrowTime;
 	public GameObject[] _ai;
 	public List<GameObject> _aiList;
 	private GameObject _mloadedAI;
@@ -33,7 +33,7 @@ public class AIGenerationManager : MonoBehaviour {
 		// A launch needs a free bird and at least one egg left, and waits until the game has run
 		// for one second.
 		if(StatusOfGame.instance._currentState==StatusOfGame._gameStates.RUNNING 
-		&&Time.time-_mFlastThroughtTime>=_delay
+		&&Time.time-_mfLastThrowTime>=_delay
 			&& StatusOfGame.instance._runningTime>1
 			&& _targetList.Count>0
 			&& _aiList.Count>0)
@@ -44,7 +44,7 @@ public class AIGenerationManager : MonoBehaviour {
 	
 	public void ReleaseAI()
 	{
-		_mFlastThroughtTime=Time.time;
+		_mfLastThrowTime=Time.time;
 		
 		int generationIndex=Random.Range(0,_generationPoints.Length);
 		int aiIndex=Random.Range(0,_aiList.Count);

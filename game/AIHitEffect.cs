@@ -16,12 +16,12 @@ public class AIHitEffect : MonoBehaviour {
 	{
 		// Scatters the debris pieces outward from the effect's centre and spins them about their
 		// own up axis.
-		foreach(Rigidbody go in bodies)
+		foreach(Rigidbody body in bodies)
 		{
 			// Both bounds are equal, so the speed stays unchanged.
 			_speed=Random.Range(_speed,_speed);
-			go.velocity=(go.transform.position-transform.position).normalized*_speed;
-			go.angularVelocity=go.transform.up*_angularVelocity;
+			body.velocity=(body.transform.position-transform.position).normalized*_speed;
+			body.angularVelocity=body.transform.up*_angularVelocity;
 		}
 	}
 	

@@ -266,7 +266,7 @@ public class AIManager : MonoBehaviour {
 		return isCollided;
 	}
 	
-	public float GetLestCollisionTime()
+	public float GetLastCollisionTime()
 	{
 		return _collisionTime;
 	}

@@ -13,13 +13,13 @@ public class CrackedEggs : MonoBehaviour
 	void Start () 
 	{
 		AudioSource.PlayClipAtPoint(_crackSound,Vector3.zero);
-		GanerateEggLiquid();
+		GenerateEggLiquid();
 		
 	}//End of Start
 	
 	//Calculate the Screen Position of the AI Usinf the World Position and Calculate the BG Position Relative to Screen and not viewport!
 	
-	void GanerateEggLiquid()
+	void GenerateEggLiquid()
 	{
 		
 		Vector3 _mTempVector=Camera.main.WorldToScreenPoint(transform.position);
@@ -37,6 +37,6 @@ public class CrackedEggs : MonoBehaviour
 		
 		
 		
-	}//End of GanerateEggLiquid
+	}//End of GenerateEggLiquid
 	
 }//End of Class

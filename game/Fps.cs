@@ -4,7 +4,7 @@ public class Fps : MonoBehaviour {
     private float updateInterval = 0.5F;
     private double lastInterval; 
     private int frames = 0; 
-    private float fps0; 
+    private float fps; 
     public GUIText guiTextFPS; 
 
     void Start ( ) {
@@ -17,11 +17,11 @@ public class Fps : MonoBehaviour {
         float timeNow = Time.realtimeSinceStartup;
         if (timeNow > lastInterval + updateInterval) {
         // Frames divided by real elapsed seconds, e.g. 30 frames over 0.5 s gives 60.
-        fps0 = (float)(frames / (timeNow - lastInterval));
+        fps = (float)(frames / (timeNow - lastInterval));
         frames = 0;
         lastInterval = timeNow;
         }
         // Until the first half-second window closes this shows 0.
-        guiTextFPS.text = fps0.ToString();
+        guiTextFPS.text = fps.ToString();
     }
 }

@@ -17,7 +17,7 @@ public class MyGameOverScreen : GUIItemsManager
 	
 	public AudioClip onGameOverSound;
 
-	float laadTime;						//to keep
+	float loadTime;						//to keep
 	
 	public float delay;					//to keep
 	
@@ -36,11 +36,11 @@ public class MyGameOverScreen : GUIItemsManager
 		//SoundsSwitch
 		
 		
-		GameObject _FunGameObj = GameObject.Find("/"+this.gameObject.name+"/SoundsButton");
+		GameObject _SoundsObj = GameObject.Find("/"+this.gameObject.name+"/SoundsButton");
 		
 		// The path matches only when SoundsButton is a direct child of this object at the scene
 		// root. Otherwise Find returns null and this line throws.
-		GUIToggleButton _SButton = _FunGameObj.GetComponent<GUIToggleButton>();
+		GUIToggleButton _SButton = _SoundsObj.GetComponent<GUIToggleButton>();
 		
 		
 		
@@ -61,7 +61,7 @@ public class MyGameOverScreen : GUIItemsManager
 		}
 
 		
-		laadTime=Time.time;										//to keep
+		loadTime=Time.time;										//to keep
 		
 		
 		
@@ -69,17 +69,17 @@ public class MyGameOverScreen : GUIItemsManager
 		// on. The new button name must stay On or Off, because OnSelectedEvent matches on it.
 		if(PlayerPrefs.GetInt("StdBirdsSounds")==0)
 		{
-			_FunGameObj.name="On";
+			_SoundsObj.name="On";
 			
-			_FunGameObj.guiTexture.texture = _SButton._TextureForState[0];
+			_SoundsObj.guiTexture.texture = _SButton._TextureForState[0];
 			
 			AudioListener.volume=1;
 		}
 		else if(PlayerPrefs.GetInt("StdBirdsSounds")==1)
 		{
-			_FunGameObj.name="Off";
+			_SoundsObj.name="Off";
 			
-			_FunGameObj.guiTexture.texture = _SButton._TextureForState[1];
+			_SoundsObj.guiTexture.texture = _SButton._TextureForState[1];
 			
 			AudioListener.volume=0;
 		}
@@ -209,9 +209,9 @@ public class MyGameOverScreen : GUIItemsManager
 				{
 						GameObject _superFlickObj = GameObject.Find("/PowerUpsManager/SuperFlick");
 
-						SuperFlickManager _superFClick = _superFlickObj.GetComponent<SuperFlickManager>();
+						SuperFlickManager _superFlickManager = _superFlickObj.GetComponent<SuperFlickManager>();
 					
-						_superFClick.CallBackAttemptsToUse();
+						_superFlickManager.CallBackAttemptsToUse();
 				}
 		}
 		

@@ -28,9 +28,9 @@ public class MyHomeScreenManager : GUIItemsManager
 		//SoundsSwitch
 	
 		
-		GameObject _FunGameObj = GameObject.Find("/"+this.gameObject.name+"/SoundsButton");
+		GameObject _SoundsObj = GameObject.Find("/"+this.gameObject.name+"/SoundsButton");
 
-		GUIToggleButton _SButton = _FunGameObj.GetComponent<GUIToggleButton>();
+		GUIToggleButton _SButton = _SoundsObj.GetComponent<GUIToggleButton>();
 
 
 
@@ -49,17 +49,17 @@ public class MyHomeScreenManager : GUIItemsManager
 		// stay On or Off.
 		if(PlayerPrefs.GetInt("StdBirdsSounds")==0)
 		{
-				_FunGameObj.name="On";
+				_SoundsObj.name="On";
 
-				_FunGameObj.guiTexture.texture = _SButton._TextureForState[0];
+				_SoundsObj.guiTexture.texture = _SButton._TextureForState[0];
 
 				AudioListener.volume=1;
 		}
 		else if(PlayerPrefs.GetInt("StdBirdsSounds")==1)
 		{
-				_FunGameObj.name="Off";
+				_SoundsObj.name="Off";
 
-				_FunGameObj.guiTexture.texture = _SButton._TextureForState[1];
+				_SoundsObj.guiTexture.texture = _SButton._TextureForState[1];
 
 				AudioListener.volume=0;
 		}
