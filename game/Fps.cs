@@ -8,8 +8,7 @@ public class Fps : MonoBehaviour {
     public GUIText guiTextFPS; 
 
     void Start ( ) {
-        int targetFrameRate = 60;
-        Application.targetFrameRate = targetFrameRate;
+        Application.targetFrameRate = 60;
     }
 
     void Update ( ) {

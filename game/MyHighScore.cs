@@ -32,11 +32,7 @@ public class MyHighScore : MonoBehaviour {
 			}
 			else
 			{
-					GUIText _GameScoreText;
-
-					_GameScoreText = GameObject.Find("/GameManager/GameScoreManager/Text_GameScore").guiText;
-
-					guiText.text = _GameScoreText.text;
+					guiText.text = GameObject.Find("/GameManager/GameScoreManager/Text_GameScore").guiText.text;
 			
 			}
 	}

@@ -30,15 +30,13 @@ public class ProjectileVelocity : MonoBehaviour {
         // A target above the launch point subtracts the elevation terms; a target below adds them.
         if (targetPoint.y > objectToMove.position.y)//Target point lies above the object to move
         {
-            double inTheSqrRadical = (travelDist * Mathf.Abs(Physics.gravity.y) * Sx) / ((Mathf.Sin((_mfangularTrajectory - verticalAngle) * Mathf.Deg2Rad)) - (Mathf.Sin(verticalAngle* Mathf.Deg2Rad)));
+            float inTheSqrRadical = (travelDist * Mathf.Abs(Physics.gravity.y) * Sx) / ((Mathf.Sin((_mfangularTrajectory - verticalAngle) * Mathf.Deg2Rad)) - (Mathf.Sin(verticalAngle* Mathf.Deg2Rad)));
             // The absolute value keeps the square root from going NaN when the denominator is
             // negative.
-            float result = Mathf.Sqrt(Mathf.Abs((float)inTheSqrRadical));
-            return result;
+            return Mathf.Sqrt(Mathf.Abs(inTheSqrRadical));
         }
 		
-        double inTheSqrRadicalSecond = (travelDist * Mathf.Abs(Physics.gravity.y) * Sx) / ((Mathf.Sin((_mfangularTrajectory + verticalAngle) * Mathf.Deg2Rad)) + (Mathf.Sin(verticalAngle* Mathf.Deg2Rad)));
-        float resultSecond = Mathf.Sqrt(Mathf.Abs((float)inTheSqrRadicalSecond));
-        return resultSecond;
+        float inTheSqrRadicalSecond = (travelDist * Mathf.Abs(Physics.gravity.y) * Sx) / ((Mathf.Sin((_mfangularTrajectory + verticalAngle) * Mathf.Deg2Rad)) + (Mathf.Sin(verticalAngle* Mathf.Deg2Rad)));
+        return Mathf.Sqrt(Mathf.Abs(inTheSqrRadicalSecond));
 	}
 }

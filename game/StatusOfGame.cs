@@ -130,8 +130,7 @@ public class StatusOfGame : MonoBehaviour {
 		_scoreManager.Init();
 
 		//Clear all cracked eggs left in the scene
-		GameObject[] tempArray = GameObject.FindGameObjectsWithTag ("CrackEgg");
-		foreach (GameObject gb in tempArray) {
+		foreach (GameObject gb in GameObject.FindGameObjectsWithTag ("CrackEgg")) {
 			Destroy(gb);
 		}
 
@@ -159,8 +158,7 @@ public class StatusOfGame : MonoBehaviour {
 
 			// The best score is written only when strictly higher than the stored one.
 			if(_scoreManager._currentScore > PlayerPrefs.GetInt("DB_BestScore")){
-				int tempScore =  _scoreManager._currentScore;
-				PlayerPrefs.SetInt("DB_BestScore",tempScore);
+				PlayerPrefs.SetInt("DB_BestScore",_scoreManager._currentScore);
 			}
 			
 			_currentState=_gameStates.GAMEOVER;
